@@ -73,7 +73,7 @@ public class customball : UnityEngine.MonoBehaviour
     /// Selection 1 gets a softer ball with cap 8 and speed 100. Every other selection gets 14 and
     /// 200, the same as the constructor defaults.
     /// </summary>
-    public virtual void awake()
+    public virtual void Awake()
     {
         customball.ballposition = 0;
         if (UnityEngine.PlayerPrefs.GetInt("ballselected") == 1)
