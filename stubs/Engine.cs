@@ -20,7 +20,7 @@ namespace UnityEngine
         public static bool quit;
         internal static int pendingLevel = -1;
         internal static readonly List<GameObject> destroyQueue = new List<GameObject>();
-        static readonly List<(MonoBehaviour owner, IEnumerator routine, float due)> routines = new List<(MonoBehaviour, IEnumerator, float)>();
+        static readonly List<(MonoBehaviour owner, IEnumerator routine, double due)> routines = new List<(MonoBehaviour, IEnumerator, double)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         /// <summary>Replaces every live object with scene N's, then wakes them.</summary>
@@ -48,7 +48,7 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.deltaTime = Time.fixedDeltaTime * Time.timeScale;
-            Time.time += Time.deltaTime;
+            Time.time += Time.fixedDeltaTime * (double)Time.timeScale;
             Each("Start");
             if (Time.timeScale > 0)
             {
@@ -59,7 +59,7 @@ namespace UnityEngine
             Each("Update");
             foreach (var r in routines.ToList())
             {
-                if (r.due > Time.time + 1e-4f) continue;
+                if (r.due > Time.time + 1e-6) continue;
                 routines.Remove(r);
                 if (r.owner.gameObject.live) StartCoroutine(r.owner, r.routine);
             }
@@ -250,7 +250,8 @@ namespace UnityEngine
     public static class Time
     {
         public const float fixedDeltaTime = 0.02f;
-        public static float timeScale = 1, time, deltaTime;
+        public static float timeScale = 1, deltaTime;
+        internal static double time;
     }
 
     public static class Screen
