@@ -94,6 +94,7 @@ public static class Player
             if (g.animation?.playing != null) System.Console.WriteLine($"animation {g.name}: {g.animation.playing}");
             if (g.renderer != null) System.Console.WriteLine($"renderer {g.name}: {(g.renderer.enabled ? "on" : "off")} {g.renderer.material?.name}".TrimEnd());
             if (g.rigidbody != null) System.Console.WriteLine($"body {g.name} at {g.transform.position} moving {g.rigidbody.velocity}");
+            else if (g.GetComponent<Collider>() != null) System.Console.WriteLine($"box {g.name} at {g.transform.position} size {g.transform.localScale}");
         }
         System.Console.WriteLine("gui: " + string.Join(" | ", GUI.drawn));
         System.Console.WriteLine($"AudioListener.pause {AudioListener.pause}, Main_Game.audiovolume {Main_Game.audiovolume}, Main_Game.paused {Main_Game.paused}, " +
@@ -138,6 +139,7 @@ public static class Player
             board.AddComponent<TextMesh>();
             board.AddComponent<GUIText>();
             new GameObject("t_coins").AddComponent<TextMesh>();
+            Box("wall", 0, -13, 16, 1);
             Muted();
         }
         else

@@ -194,12 +194,13 @@ public class GameTests
     public void Job09_EachTileScoresOnceWhenTheBallIsBelowIt()
     {
         Start("touch play", "touch easy", "frames 250");
-        Put(Ball, new Vector3(0, -40, 10));
+        Put(Ball, new Vector3(0, -12, 10));
         Run("frames 2");
         var score = Tiles.Count();
         Assert.Equal(score, scoreboard.score);
         Run("frames 10");
         Assert.Equal(score, scoreboard.score);
+        Assert.Equal(-12, Ball.transform.position.y, 2);
         Assert.Equal("Score: " + score, Text("scoreboard"));
         Assert.Contains("Score: " + score, GUI.drawn);
     }
