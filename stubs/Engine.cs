@@ -31,6 +31,7 @@ namespace UnityEngine
             routines.Clear();
             destroyQueue.Clear();
             Physics.contacts.Clear();
+            GUI.drawn.Clear();
             pendingLevel = -1;
             Application.loadedLevel = level;
             Console.WriteLine("scene " + level);
