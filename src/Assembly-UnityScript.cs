@@ -402,6 +402,11 @@ public class difficultylevels : UnityEngine.MonoBehaviour
             hardScale.x = 8f;
             hardScale.y = 3.2f;
             this.hard.transform.localScale = hardScale;
+            UnityEngine.Vector3 selectballScale;
+            selectballScale = this.selectball.transform.localScale;
+            selectballScale.x = 8f;
+            selectballScale.y = 3.2f;
+            this.selectball.transform.localScale = selectballScale;
         }
 
         // Escape is the Android back key. Here it returns to scene 0.

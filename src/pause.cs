@@ -160,8 +160,11 @@ public class pause : MonoBehaviour
 		{if(Input.GetKeyUp("escape"))
 			{
 				
-				// WaitForSeconds uses scaled time, so if timeScale is 0 here the wait never ends.
+				// WaitForSeconds uses scaled time, so time is started again first, and the pause left
+				// as Yes leaves it.
+				Time.timeScale = 1;
 				yield return new WaitForSeconds(1f);
+				Main_Game.paused = false;
 				Application.LoadLevel(1);
 				
 			}

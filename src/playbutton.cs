@@ -53,7 +53,8 @@ public class playbutton : MonoBehaviour
 				{Main_Game.audiovolume=false;}}
 			}
 			else if(hitInfo.transform.name == "Quit")
-			{if (quitgame == flag)
+			{if(touch.phase == TouchPhase.Ended) quitgame = flag;
+			if (quitgame == flag)
 				Application.Quit();}
 			
 			

@@ -142,6 +142,10 @@ public class GameTests
         Assert.Equal(2, Application.loadedLevel);
         Run("frames 1");
         Assert.Equal(1, Application.loadedLevel);
+        Start("touch play", "touch easy", "tap 369 16", "frames 1", "escape", "frames 50");
+        Assert.Equal(1, Application.loadedLevel);
+        Run("escape", "escape");
+        Assert.NotNull(Find("pausewindow(Clone)"));
     }
 
     [Fact]
@@ -302,6 +306,8 @@ public class GameTests
         Run("tap 369 16", "frames 1", "touch yes");
         Assert.Equal(1, Application.loadedLevel);
         Start("escape", "touch yes");
+        Assert.True(Engine.quit);
+        Start("touch Quit");
         Assert.True(Engine.quit);
     }
 
