@@ -160,8 +160,8 @@ public class pause : MonoBehaviour
 		{if(Input.GetKeyUp("escape"))
 			{
 				
-				// WaitForSeconds uses scaled time, so time is started again first, and the pause left
-				// as Yes leaves it.
+				// WaitForSeconds uses scaled time, so time is started again first; after the wait the
+				// pause is cleared, as Yes does.
 				Time.timeScale = 1;
 				yield return new WaitForSeconds(1f);
 				Main_Game.paused = false;
