@@ -95,8 +95,4 @@ public class Bonus : UnityEngine.MonoBehaviour
             UnityEngine.Object.Destroy(this.gameObject);
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

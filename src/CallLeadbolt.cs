@@ -10,5 +10,4 @@ public class CallLeadbolt : MonoBehaviour
 		LeadboltAd.loadDisplayAd();
 	}
 	public void  Update (){}
-	public void  Main (){}
 }

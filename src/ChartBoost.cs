@@ -18,5 +18,4 @@ public class ChartBoost : MonoBehaviour
 	if(Input.GetKeyUp(KeyCode.Escape))
       CBBinding.showInterstitial("Default");
 	}
-	public void  Main (){}
 }

@@ -12,5 +12,4 @@ public class HeyZap : MonoBehaviour
 
 	}
 	public void  Update (){}
-	public void  Main (){}
 }

@@ -36,5 +36,4 @@ public class LeadboltAd : MonoBehaviour
 		AdController.loadAd();
 
 	}
-	public void  Main (){}
 }

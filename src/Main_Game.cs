@@ -346,5 +346,4 @@ public class Main_Game : MonoBehaviour
 		}
 		
 	}
-	public void  Main (){}
 }

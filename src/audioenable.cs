@@ -17,5 +17,4 @@ public class audioenable : MonoBehaviour
 		else
 		 gameObject.renderer.enabled = false;
 	}
-	public void  Main (){}
 }

@@ -9,10 +9,6 @@ public class ballselection : UnityEngine.MonoBehaviour
 
     public UnityEngine.AudioSource audioclip;
 
-    public ballselection()
-    {
-    }
-
     public virtual void Touch_Listner()
     {
         UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.GetTouch(0).position);
@@ -161,9 +157,5 @@ public class ballselection : UnityEngine.MonoBehaviour
             // Back, whether by key or by button, returns to scene 1.
             UnityEngine.Application.LoadLevel(1);
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -17,5 +17,4 @@ public class cameraoptions : MonoBehaviour
 		else 
 		{		AudioListener.pause = false;}
 	}
-	public void  Main (){}
 }

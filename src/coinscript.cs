@@ -32,8 +32,4 @@ public class coinscript : UnityEngine.MonoBehaviour
             Main_Game.refreshgarbage++;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

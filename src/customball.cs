@@ -264,8 +264,4 @@ public class customball : UnityEngine.MonoBehaviour
             this.isgrounded = false;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -13,10 +13,6 @@ public class difficultylevels : UnityEngine.MonoBehaviour
 
     public UnityEngine.AudioSource audioclip;
 
-    public difficultylevels()
-    {
-    }
-
     /// <summary>
     /// Reads only the first touch. Any touch that hits a collider first clears all three difficulty
     /// flags, so exactly one flag is set only when a button touch ends.
@@ -142,9 +138,5 @@ public class difficultylevels : UnityEngine.MonoBehaviour
         {
             UnityEngine.Application.LoadLevel(0);
         }
-    }
-
-    public virtual void Main()
-    {
     }
 }

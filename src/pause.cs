@@ -198,5 +198,4 @@ public class pause : MonoBehaviour
 		if (exitgame)
 			Application.Quit();
 	}
-	public void  Main (){}
 }

@@ -91,5 +91,4 @@ public class playbutton : MonoBehaviour
 		play = GameObject.Find("play");
 		audiobtn = GameObject.Find("audio");
 	}
-	public void  Main (){}
 }

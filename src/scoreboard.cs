@@ -26,18 +26,14 @@ public class scoreboard : UnityEngine.MonoBehaviour
         this.Sheight = 1280;
     }
 
-    /// <summary>
-    /// Static counters outlive scene loads, so Awake resets them for each new game.
-    /// </summary>
-    static scoreboard()
-    {
-    }
-
     public virtual void Start()
     {
         this.Bpause = (UnityEngine.Texture)UnityEngine.Resources.Load("pause");
     }
 
+    /// <summary>
+    /// Static counters outlive scene loads, so Awake resets them for each new game.
+    /// </summary>
     public virtual void Awake()
     {
         scoreboard.levels = 0;
@@ -83,9 +79,5 @@ public class scoreboard : UnityEngine.MonoBehaviour
         currentCoins = scoreboard.coins;
         UnityEngine.GUI.TextArea(new UnityEngine.Rect(this.Swidth - 240, 125, 128, 128), "Coins: " + currentCoins, skin.customStyles[0]);
         UnityEngine.GUI.EndGroup();
-    }
-
-    public virtual void Main()
-    {
     }
 }

@@ -21,8 +21,4 @@ public class tilescount : UnityEngine.MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }
