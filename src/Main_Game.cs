@@ -112,8 +112,7 @@ public class Main_Game : MonoBehaviour
 		
 	}
 	public void  Move_tiles (){
-		int i;
-		for (i=0; i<tiles_count; i++) {
+		for (int i=0; i<tiles_count; i++) {
 			tiles_instantiate[i].transform.position += new Vector3(0, movetiles, 0);
 		}
 	}
@@ -261,7 +260,7 @@ public class Main_Game : MonoBehaviour
 					
 					if (prefab_no <= 5 && index == 0)
 						Destroy(bonus_instantiate);
-					if (prefab_no > 6 && index == (2))
+					if (prefab_no > 6 && index == 2)
 						Destroy(bonus_instantiate);
 					bonus_instantiate.transform.parent = tiles_instantiate[prefab_count].transform;
 				}
@@ -324,8 +323,7 @@ public class Main_Game : MonoBehaviour
 	/// Runs once per unpaused fixed step and drives the spawn, level and smoke counters.
 	/// </summary>
 	public void  Managevariables (){
-		bool flag = true;
-		if(done == flag){
+		if(done){
 			smoketime = 0;
 			done = false;
 		}

@@ -27,7 +27,7 @@ public class customball : UnityEngine.MonoBehaviour
     public customball()
     {
         this.speed = 1000f;
-        this.position = UnityEngine.Vector3.@zero;
+        this.position = UnityEngine.Vector3.zero;
         this.maxballvelocity = 14.0f;
         this.AccelerometerUpdateInterval = 1.0f / 60.0f;
         this.LowPassKernelWidthInSeconds = 0.1f;
@@ -37,7 +37,7 @@ public class customball : UnityEngine.MonoBehaviour
         // values, and nothing else assigns it, so values set on the component later do not change
         // it.
         this.LowPassFilterFactor = this.AccelerometerUpdateInterval / this.LowPassKernelWidthInSeconds;
-        this.lowPassValue = UnityEngine.Vector3.@zero;
+        this.lowPassValue = UnityEngine.Vector3.zero;
     }
 
     public virtual UnityEngine.Vector3 LowPassFilterAccelerometer()
@@ -51,21 +51,16 @@ public class customball : UnityEngine.MonoBehaviour
     public virtual void Add_Gravity()
     {
         float g = -9.81f;
-        float h = default(float);
         // The force is scaled by frame time because this runs from Update. At 60 fps: -9.81 * 1000
         // * (1/60) is about -163.5 per frame.
-        h = g * this.speed * UnityEngine.Time.deltaTime;
-        this.rigidbody.AddForce(0f, h, 0f);
+        float force = g * this.speed * UnityEngine.Time.deltaTime;
+        this.rigidbody.AddForce(0f, force, 0f);
         // Caps the fall speed: a downward velocity of 18 or more is reset to exactly -18.
         if (!(this.rigidbody.velocity.y > -18f))
         {
-            int i;
-            System.Single k;
-            UnityEngine.Vector3 j;
-            i = -18;
-            j = this.rigidbody.velocity;
-            j.y = k = i;
-            this.rigidbody.velocity = j;
+            UnityEngine.Vector3 velocity = this.rigidbody.velocity;
+            velocity.y = -18;
+            this.rigidbody.velocity = velocity;
         }
     }
 
@@ -95,7 +90,7 @@ public class customball : UnityEngine.MonoBehaviour
 
     public virtual void Update()
     {
-        UnityEngine.Vector3 plane_acceleration = UnityEngine.Vector3.@zero;
+        UnityEngine.Vector3 plane_acceleration = UnityEngine.Vector3.zero;
         // While paused, the ball is snapped back every frame to the position recorded on the last
         // unpaused frame, so physics cannot drift it.
         if (Main_Game.paused)
@@ -143,21 +138,15 @@ public class customball : UnityEngine.MonoBehaviour
             // Sideways speed is held within -maxballvelocity..+maxballvelocity (±14 by default).
             if (!(this.rigidbody.velocity.x < this.maxballvelocity))
             {
-                System.Single maxVelocity;
-                UnityEngine.Vector3 clampedVelocity;
-                maxVelocity = this.maxballvelocity;
-                clampedVelocity = this.rigidbody.velocity;
-                clampedVelocity.x = maxVelocity;
+                UnityEngine.Vector3 clampedVelocity = this.rigidbody.velocity;
+                clampedVelocity.x = this.maxballvelocity;
                 this.rigidbody.velocity = clampedVelocity;
             }
 
             if (!(this.rigidbody.velocity.x > -this.maxballvelocity))
             {
-                System.Single minVelocity;
-                UnityEngine.Vector3 clampedVelocity;
-                minVelocity = -this.maxballvelocity;
-                clampedVelocity = this.rigidbody.velocity;
-                clampedVelocity.x = minVelocity;
+                UnityEngine.Vector3 clampedVelocity = this.rigidbody.velocity;
+                clampedVelocity.x = -this.maxballvelocity;
                 this.rigidbody.velocity = clampedVelocity;
             }
 
@@ -165,23 +154,15 @@ public class customball : UnityEngine.MonoBehaviour
             // -6. The ball therefore stays within the open range (-7, 7).
             if (!(this.transform.position.x < 7))
             {
-                int limitX;
-                System.Single newX;
-                UnityEngine.Vector3 clampedPosition;
-                limitX = 6;
-                clampedPosition = this.transform.position;
-                clampedPosition.x = newX = limitX;
+                UnityEngine.Vector3 clampedPosition = this.transform.position;
+                clampedPosition.x = 6;
                 this.transform.position = clampedPosition;
             }
 
             if (!(this.transform.position.x > -7))
             {
-                int limitX;
-                System.Single newX;
-                UnityEngine.Vector3 clampedPosition;
-                limitX = -6;
-                clampedPosition = this.transform.position;
-                clampedPosition.x = newX = limitX;
+                UnityEngine.Vector3 clampedPosition = this.transform.position;
+                clampedPosition.x = -6;
                 this.transform.position = clampedPosition;
             }
 
@@ -208,11 +189,8 @@ public class customball : UnityEngine.MonoBehaviour
             {
                 if (theCollision.gameObject.transform.position.x > this.transform.position.x)
                 {
-                    System.Single newX;
-                    UnityEngine.Vector3 newPosition;
-                    newX = this.transform.position.x - 0.1f;
-                    newPosition = this.transform.position;
-                    newPosition.x = newX;
+                    UnityEngine.Vector3 newPosition = this.transform.position;
+                    newPosition.x -= 0.1f;
                     this.transform.position = newPosition;
                 }
             }
@@ -220,22 +198,16 @@ public class customball : UnityEngine.MonoBehaviour
             {
                 if (theCollision.gameObject.transform.position.x < this.transform.position.x)
                 {
-                    System.Single newX;
-                    UnityEngine.Vector3 newPosition;
-                    newX = this.transform.position.x + 0.1f;
-                    newPosition = this.transform.position;
-                    newPosition.x = newX;
+                    UnityEngine.Vector3 newPosition = this.transform.position;
+                    newPosition.x += 0.1f;
                     this.transform.position = newPosition;
                 }
             }
 
             if (theCollision.gameObject.transform.position.y < this.transform.position.y)
             {
-                System.Single newY;
-                UnityEngine.Vector3 newPosition;
-                newY = this.transform.position.y - 0.1f;
-                newPosition = this.transform.position;
-                newPosition.y = newY;
+                UnityEngine.Vector3 newPosition = this.transform.position;
+                newPosition.y -= 0.1f;
                 this.transform.position = newPosition;
             }
             else
@@ -244,11 +216,8 @@ public class customball : UnityEngine.MonoBehaviour
                 // so the lower ball is never moved up.
                 if (theCollision.gameObject.transform.position.y > this.transform.position.y)
                 {
-                    System.Single otherY;
-                    UnityEngine.Vector3 otherPosition;
-                    otherY = theCollision.gameObject.transform.position.y - 0.1f;
-                    otherPosition = theCollision.gameObject.transform.position;
-                    otherPosition.y = otherY;
+                    UnityEngine.Vector3 otherPosition = theCollision.gameObject.transform.position;
+                    otherPosition.y -= 0.1f;
                     theCollision.gameObject.transform.position = otherPosition;
                 }
             }

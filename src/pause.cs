@@ -39,12 +39,11 @@ public class pause : MonoBehaviour
 	/// the edge; it only sets a request flag, which Update then handles.
 	/// </summary>
 	public void  OnGUI (){
-		bool flag = true;
 			  AutoResize(Swidth, Sheight);
 		GUI.BeginGroup(new Rect(0,0,Swidth,Sheight));
 			
 			if(GUI.Button(new Rect(Swidth - Bpause.width - 30, Sheight - Bpause.height, Bpause.width, Bpause.height), Bpause, skin.customStyles[0])) {
-				if(Main_Game.paused != flag){
+				if(!Main_Game.paused){
 					pausebtn = true;}
 			}
 		
@@ -68,14 +67,13 @@ public class pause : MonoBehaviour
 	/// </summary>
 	public void  touchlistner (){
 		
-		bool flag = true;
-		Ray ray = Camera.main.ScreenPointToRay((Vector3)Input.GetTouch(0).position);
+		Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 		
 		if (Physics.Raycast(ray, out hitInfo))
 		{
 			
 			var touch  =  Input.GetTouch(0);
-			if(pasuebtn == true && hitInfo.transform.name == "pause"&& Main_Game.paused != flag){
+			if(pasuebtn == true && hitInfo.transform.name == "pause"&& !Main_Game.paused){
 				c = GameObject.Find("pause");
 				
 				
@@ -112,7 +110,7 @@ public class pause : MonoBehaviour
 			
 			// Outside scene 0, Yes returns to scene 1; in scene 0 it sets a flag, and Update then
 			// quits.
-			if( hitInfo.transform.name == "yes" && Main_Game.paused == flag)
+			if( hitInfo.transform.name == "yes" && Main_Game.paused)
 			{	
 				yes = GameObject.Find("yes");
 				if(touch.phase == TouchPhase.Ended) {
@@ -124,7 +122,7 @@ public class pause : MonoBehaviour
 						exitgame = true;
 					}
 			}
-			if( hitInfo.transform.name == "no" && Main_Game.paused == flag)
+			if( hitInfo.transform.name == "no" && Main_Game.paused)
 			{	
 				no = GameObject.Find("no");			
 				
@@ -173,11 +171,10 @@ public class pause : MonoBehaviour
 	
 	
 	public void  Update (){
-		bool flag = true;
 		StartCoroutine(GamePause());
 		// Handles the OnGUI button request here: it shows an ad, stops time and opens the pause
 		// window, then clears the request so it runs once.
-		if (pausebtn == flag && Main_Game.paused != flag) {
+		if (pausebtn && !Main_Game.paused) {
 			Main_Game.paused = true;
 			print("pause here");
 			Chartboost.CBBinding.init("YOUR_CHARTBOOST_APP_ID","YOUR_CHARTBOOST_APP_SIGNATURE");

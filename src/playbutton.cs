@@ -19,8 +19,7 @@ public class playbutton : MonoBehaviour
 	}
 	
 	public void  touchcoin (){
-		bool flag = true;
-		Ray ray = Camera.main.ScreenPointToRay((Vector3)Input.GetTouch(0).position);
+		Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 		
 		if (Physics.Raycast(ray, out hitInfo))
 		{
@@ -53,8 +52,8 @@ public class playbutton : MonoBehaviour
 				{Main_Game.audiovolume=false;}}
 			}
 			else if(hitInfo.transform.name == "Quit")
-			{if(touch.phase == TouchPhase.Ended) quitgame = flag;
-			if (quitgame == flag)
+			{if(touch.phase == TouchPhase.Ended) quitgame = true;
+			if (quitgame)
 				Application.Quit();}
 			
 			

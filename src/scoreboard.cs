@@ -42,9 +42,7 @@ public class scoreboard : UnityEngine.MonoBehaviour
         // At startup the counter is written through guiText as "Score N". Each frame Update writes
         // the TextMesh on the same object as "Score: N".
         this.g_score = UnityEngine.GameObject.Find("scoreboard");
-        System.Int32 currentScore;
-        currentScore = scoreboard.score;
-        this.g_score.guiText.text = "Score " + currentScore;
+        this.g_score.guiText.text = "Score " + scoreboard.score;
     }
 
     public virtual void Update()
@@ -54,16 +52,12 @@ public class scoreboard : UnityEngine.MonoBehaviour
         // Both text objects are looked up by name every frame, and each must carry a TextMesh.
         tscoreboard = UnityEngine.GameObject.Find("scoreboard");
         textMesh = ((UnityEngine.TextMesh)tscoreboard.GetComponent(typeof(UnityEngine.TextMesh)));
-        System.Int32 currentScore;
-        currentScore = scoreboard.score;
-        textMesh.text = "Score: " + currentScore;
+        textMesh.text = "Score: " + scoreboard.score;
         UnityEngine.GameObject tCoins;
         UnityEngine.TextMesh textMesh2;
         tCoins = UnityEngine.GameObject.Find("t_coins");
         textMesh2 = ((UnityEngine.TextMesh)tCoins.GetComponent(typeof(UnityEngine.TextMesh)));
-        System.Int32 currentCoins;
-        currentCoins = scoreboard.coins;
-        textMesh2.text = "coins: " + currentCoins;
+        textMesh2.text = "coins: " + scoreboard.coins;
     }
 
     public virtual void OnGUI()
@@ -72,12 +66,8 @@ public class scoreboard : UnityEngine.MonoBehaviour
         // Layout uses an 800 x 1280 reference space. Coins are drawn at Swidth - 240, which is x =
         // 560 at that size.
         UnityEngine.GUI.BeginGroup(new UnityEngine.Rect(0, 0, this.Swidth, this.Sheight));
-        System.Int32 currentScore;
-        currentScore = scoreboard.score;
-        UnityEngine.GUI.TextArea(new UnityEngine.Rect(70, 125, 128, 128), "Score: " + currentScore, skin.customStyles[0]);
-        System.Int32 currentCoins;
-        currentCoins = scoreboard.coins;
-        UnityEngine.GUI.TextArea(new UnityEngine.Rect(this.Swidth - 240, 125, 128, 128), "Coins: " + currentCoins, skin.customStyles[0]);
+        UnityEngine.GUI.TextArea(new UnityEngine.Rect(70, 125, 128, 128), "Score: " + scoreboard.score, skin.customStyles[0]);
+        UnityEngine.GUI.TextArea(new UnityEngine.Rect(this.Swidth - 240, 125, 128, 128), "Coins: " + scoreboard.coins, skin.customStyles[0]);
         UnityEngine.GUI.EndGroup();
     }
 }
