@@ -236,7 +236,7 @@ public class Main_Game : MonoBehaviour
 					prefab_count = 0;
 				if (tiles_count == size_tiles_instantiate)
 					Destroy(tiles_instantiate[prefab_count]);
-				prefab_no = Random.Range(0,20);
+				prefab_no = Random.Range(0,size_tiles);
 				tiles_instantiate[prefab_count] = (GameObject) Instantiate(tiles[prefab_no],new Vector3(x,y,z),Quaternion.identity);
 				tiles_instantiate[prefab_count].transform.Rotate(0,0,180);
 				// At most one bonus per level-up, and only on prefabs 3 to 9. Prefabs 6-7 and 8-9
