@@ -5,7 +5,7 @@ public class ballselection : UnityEngine.MonoBehaviour
 
     UnityEngine.GameObject currentball;
 
-    System.Int32 f;
+    System.Int32 ballindex;
 
     public UnityEngine.AudioSource audioclip;
 
@@ -20,9 +20,9 @@ public class ballselection : UnityEngine.MonoBehaviour
             if (this.hitInfo.transform.name == "ball-1" && touch.phase == UnityEngine.TouchPhase.Ended)
             {
                 this.audioclip.Play();
-                this.f = 0;
-                Main_Game.balltype = this.f;
-                UnityEngine.PlayerPrefs.SetInt("ballselected", this.f);
+                this.ballindex = 0;
+                Main_Game.balltype = this.ballindex;
+                UnityEngine.PlayerPrefs.SetInt("ballselected", this.ballindex);
                 // The old highlight is stopped before Anim_Play finds and animates the newly
                 // stored choice.
                 this.currentball.animation.Stop("ball-selection-animation");
@@ -32,9 +32,9 @@ public class ballselection : UnityEngine.MonoBehaviour
             if (this.hitInfo.transform.name == "ball-2" && touch.phase == UnityEngine.TouchPhase.Ended)
             {
                 this.audioclip.Play();
-                this.f = 1;
-                Main_Game.balltype = this.f;
-                UnityEngine.PlayerPrefs.SetInt("ballselected", this.f);
+                this.ballindex = 1;
+                Main_Game.balltype = this.ballindex;
+                UnityEngine.PlayerPrefs.SetInt("ballselected", this.ballindex);
                 this.currentball.animation.Stop("ball-selection-animation");
                 this.Anim_Play();
             }
@@ -42,9 +42,9 @@ public class ballselection : UnityEngine.MonoBehaviour
             if (this.hitInfo.transform.name == "ball-3" && touch.phase == UnityEngine.TouchPhase.Ended)
             {
                 this.audioclip.Play();
-                this.f = 2;
-                Main_Game.balltype = this.f;
-                UnityEngine.PlayerPrefs.SetInt("ballselected", this.f);
+                this.ballindex = 2;
+                Main_Game.balltype = this.ballindex;
+                UnityEngine.PlayerPrefs.SetInt("ballselected", this.ballindex);
                 this.currentball.animation.Stop("ball-selection-animation");
                 this.Anim_Play();
             }
@@ -52,9 +52,9 @@ public class ballselection : UnityEngine.MonoBehaviour
             if (this.hitInfo.transform.name == "ball-4" && touch.phase == UnityEngine.TouchPhase.Ended)
             {
                 this.audioclip.Play();
-                this.f = 3;
-                Main_Game.balltype = this.f;
-                UnityEngine.PlayerPrefs.SetInt("ballselected", this.f);
+                this.ballindex = 3;
+                Main_Game.balltype = this.ballindex;
+                UnityEngine.PlayerPrefs.SetInt("ballselected", this.ballindex);
                 this.currentball.animation.Stop("ball-selection-animation");
                 this.Anim_Play();
             }
@@ -62,9 +62,9 @@ public class ballselection : UnityEngine.MonoBehaviour
             if (this.hitInfo.transform.name == "ball-5" && touch.phase == UnityEngine.TouchPhase.Ended)
             {
                 this.audioclip.Play();
-                this.f = 4;
-                Main_Game.balltype = this.f;
-                UnityEngine.PlayerPrefs.SetInt("ballselected", this.f);
+                this.ballindex = 4;
+                Main_Game.balltype = this.ballindex;
+                UnityEngine.PlayerPrefs.SetInt("ballselected", this.ballindex);
                 this.currentball.animation.Stop("ball-selection-animation");
                 this.Anim_Play();
             }
@@ -72,9 +72,9 @@ public class ballselection : UnityEngine.MonoBehaviour
             if (this.hitInfo.transform.name == "ball-6" && touch.phase == UnityEngine.TouchPhase.Ended)
             {
                 this.audioclip.Play();
-                this.f = 5;
-                Main_Game.balltype = this.f;
-                UnityEngine.PlayerPrefs.SetInt("ballselected", this.f);
+                this.ballindex = 5;
+                Main_Game.balltype = this.ballindex;
+                UnityEngine.PlayerPrefs.SetInt("ballselected", this.ballindex);
                 this.currentball.animation.Stop("ball-selection-animation");
                 this.Anim_Play();
             }
@@ -91,8 +91,8 @@ public class ballselection : UnityEngine.MonoBehaviour
     {
         // A missing key reads as 0, so a first run highlights ball-1. A value outside 0..5 leaves
         // the previous ball highlighted.
-        this.f = UnityEngine.PlayerPrefs.GetInt("ballselected");
-        System.Int32 selected = this.f;
+        this.ballindex = UnityEngine.PlayerPrefs.GetInt("ballselected");
+        System.Int32 selected = this.ballindex;
         if (selected == 0)
         {
             this.currentball = UnityEngine.GameObject.Find("ball-1");

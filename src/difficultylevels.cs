@@ -17,7 +17,7 @@ public class difficultylevels : UnityEngine.MonoBehaviour
     /// Reads only the first touch. Any touch that hits a collider first clears all three difficulty
     /// flags, so exactly one flag is set only when a button touch ends.
     /// </summary>
-    public virtual void touchcoin()
+    public virtual void touchbuttons()
     {
         UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.GetTouch(0).position);
         if (UnityEngine.Physics.Raycast(ray, out this.hitInfo))
@@ -107,7 +107,7 @@ public class difficultylevels : UnityEngine.MonoBehaviour
     {
         if (UnityEngine.Input.touchCount > 0)
         {
-            this.touchcoin();
+            this.touchbuttons();
         }
         else
         {

@@ -15,7 +15,7 @@ public class pause : MonoBehaviour
 	GameObject pausewindow_inst;
 	GameObject yes;
 	GameObject no;
-	GameObject c;
+	GameObject pauseobj;
 	GameObject resumebtn;
 	GameObject audiobtn2;
 	public AudioSource audioclip;
@@ -74,12 +74,12 @@ public class pause : MonoBehaviour
 			
 			var touch  =  Input.GetTouch(0);
 			if(pasuebtn == true && hitInfo.transform.name == "pause"&& !Main_Game.paused){
-				c = GameObject.Find("pause");
+				pauseobj = GameObject.Find("pause");
 				
 				
-				c.transform.localScale = new Vector3(0.12f, c.transform.localScale.y, c.transform.localScale.z);
+				pauseobj.transform.localScale = new Vector3(0.12f, pauseobj.transform.localScale.y, pauseobj.transform.localScale.z);
 				
-				c.transform.localScale = new Vector3(c.transform.localScale.x, c.transform.localScale.y, 0.12f);
+				pauseobj.transform.localScale = new Vector3(pauseobj.transform.localScale.x, pauseobj.transform.localScale.y, 0.12f);
 				
 				if(touch.phase == TouchPhase.Ended) {
 					Main_Game.paused = true;

@@ -18,7 +18,7 @@ public class playbutton : MonoBehaviour
 		}
 	}
 	
-	public void  touchcoin (){
+	public void  touchbuttons (){
 		Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(0).position);
 		
 		if (Physics.Raycast(ray, out hitInfo))
@@ -64,7 +64,7 @@ public class playbutton : MonoBehaviour
 	public void  Update (){
 		
 		if (Input.touchCount > 0)
-			touchcoin();
+			touchbuttons();
 			else
 		{
 			play.transform.localScale = new Vector3(3, play.transform.localScale.y, play.transform.localScale.z);
